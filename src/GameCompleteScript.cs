@@ -12,10 +12,10 @@ public class GameCompleteScript : MonoBehaviour {
         GameObject.Find("buttonclick").GetComponent<AudioSource>().Play();
         // Time.timeScale persists across scene loads, so it is reset before leaving.
         Time.timeScale = 1;
-        // Reads the unsuffixed key, defaulting to 1, and writes a key suffixed with the mode. For
-        // example, mode 1 and level 3 store "CurrentLevel1" = 4 and load "Level4".
-        int level = PlayerPrefs.GetInt("CurrentLevel", 1);
+        // Reads and writes the level key suffixed with the mode, defaulting to 1. For example,
+        // mode 1 and level 3 store "CurrentLevel1" = 4 and load "Level4".
         int mode = PlayerPrefs.GetInt("ModeSelection");
+        int level = PlayerPrefs.GetInt("CurrentLevel"+mode, 1);
         level++;
                       
         PlayerPrefs.SetInt("CurrentLevel"+mode, level);       

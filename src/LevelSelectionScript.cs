@@ -51,9 +51,8 @@ public class LevelSelectionScript : MonoBehaviour
         PlayerPrefs.SetInt ("CurrentLevel"+LevelSelection, level + 1);
 
         GameObject.Find("Loading").GetComponent<Image>().enabled = true;
-        int CurrentLevelPrefs=PlayerPrefs.GetInt("CurrentLevel");
-        // The scene is picked from the unsuffixed key written in Start, so it names the highest
-        // unlocked level, not the clicked one.
+        int CurrentLevelPrefs=PlayerPrefs.GetInt("CurrentLevel"+LevelSelection);
+        // The scene is the clicked level, read back from the mode's key stored above.
         Application.LoadLevel("Level" + CurrentLevelPrefs);
         GameObject.Find("Loading").GetComponent<Image>().enabled = true;
 		print ("Currentr Level is " + PlayerPrefs.GetInt ("CurrentLevel"));

@@ -13,7 +13,8 @@ public class ParkingPositionScript : MonoBehaviour
 	public GameObject ParkingCamera;
 	public GameObject[] Buses;
 	/// <summary>
-	/// Static and reset in Start, so the count is shared by every spot in the scene.
+	/// Static, so the count is shared by every spot in the scene. Start resets it, and so does the
+	/// spot that has used it.
 	/// </summary>
 	public static int PassengerCount;
 	bool isPassengerIsInTheBus;
@@ -49,6 +50,7 @@ public class ParkingPositionScript : MonoBehaviour
 	void DriveBusAgain ()
 	{
 		isPassengerIsInTheBus = true;
+		PassengerCount = 0;
 
 
 		MainCamera.SetActive (true);
