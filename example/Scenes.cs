@@ -66,7 +66,7 @@ public static class Scenes
 		garage.NotEnoughCashDialog = Make ("NotEnoughCashDialog", panel, false);
 		garage.leftButton = Make ("LeftArrow", panel);
 		garage.rightButton = Make ("RightArrow", panel);
-		garage.VideoButton = Make ("Video", panel);
+		garage.VideoButton = Make ("Video", panel, false);
 		garage.Bus5 = Make ("Bus5");
 		garage.Bus6 = Make ("Bus6");
 		garage.Bus7 = Make ("Bus7");
