@@ -56,16 +56,16 @@ namespace UnityEngine
 			LoadScene ();
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
-			foreach (MonoBehaviour script in Scripts ().Where (s => !s.awake).ToList ()) {
+			foreach (MonoBehaviour script in Object.FindObjectsOfType<MonoBehaviour> ().Where (s => !s.awake).ToList ()) {
 				script.awake = true;
 				script.Call ("Awake");
 			}
-			foreach (MonoBehaviour script in Scripts ().Where (s => s.awake && s.enabled && !s.started).ToList ()) {
+			foreach (MonoBehaviour script in Object.FindObjectsOfType<MonoBehaviour> ().Where (s => s.awake && s.enabled && !s.started).ToList ()) {
 				script.started = true;
 				script.Call ("Start");
 			}
 			events?.Invoke ();
-			foreach (MonoBehaviour script in Scripts ().Where (s => s.started).ToList ())
+			foreach (MonoBehaviour script in Object.FindObjectsOfType<MonoBehaviour> ().Where (s => s.started).ToList ())
 				if (script.enabled && script.gameObject.activeInHierarchy)
 					script.Call ("Update");
 			foreach (Pending item in pending.ToList ()) {
@@ -99,11 +99,6 @@ namespace UnityEngine
 				WaitForSeconds wait = routine.Current as WaitForSeconds;
 				pending.Add (new Pending { owner = owner, routine = routine, due = now + (wait == null ? 0 : wait.seconds) });
 			}
-		}
-
-		static IEnumerable<MonoBehaviour> Scripts ()
-		{
-			return GameObject.all.Where (g => g.activeInHierarchy).SelectMany (g => g.GetComponents<MonoBehaviour> ());
 		}
 
 		static void RemoveFromScene (GameObject gameObject, bool destroy)
