@@ -135,14 +135,15 @@ public class BusSelectionScriptNew : MonoBehaviour {
 			void Update () {
 				//check status of current bus
 				//update menu to show/hide corresponding image if the bus is locked/unlocked
-				if (currentBus == 1) {
-					// The arrows are hidden at the ends, bus 1 on the left and bus 4 on the right.
+				if (currentBus == 1 || BuyDialog.activeSelf || NotEnoughCashDialog.activeSelf) {
+					// The arrows are hidden at the ends, bus 1 on the left and bus 4 on the right,
+					// and while a buy dialog is open, so the bus can't change under it.
 					leftButton.SetActive (false);
 				} else {
 					leftButton.SetActive (true);
 				}
 
-				if (currentBus == 4) {
+				if (currentBus == 4 || BuyDialog.activeSelf || NotEnoughCashDialog.activeSelf) {
 					rightButton.SetActive (false);
 				} else {
 					rightButton.SetActive (true);

@@ -45,7 +45,7 @@ public class GarageTests
 		Play.Start ("BusSelection", ("UserCash", 1999));
 		Play.Run ("click BusSelection RightButtonClicked", "click BusSelection BuyButtonClicked");
 		Play.Showing ("NotEnoughCashDialog");
-		Play.Hidden ("BuyDialog", "Buy", "Locked");
+		Play.Hidden ("BuyDialog", "Buy", "Locked", "LeftArrow", "RightArrow");
 
 		Play.Run ("click BusSelection OkButtonNotEnoughCash");
 
