@@ -61,6 +61,7 @@ public class LeftIndicator : MonoBehaviour {
 			// Unlike the left blink, there is no guard flag here, so repeated calls just restart
 			// the cycle.
 			CancelInvoke();
+			isLeftIndicator=false;	// the left-off callback that clears it is cancelled
 			leftIndicator.SetActive(false);
 			RightIndicator.SetActive(true);
 			Invoke("rightindicatoroff",0.35f);
@@ -76,6 +77,7 @@ public class LeftIndicator : MonoBehaviour {
 	public void StopIndicator(){
 		// Hazard mode: both lights on for 0.35 s, then both off for 0.35 s.
 		CancelInvoke();
+		isLeftIndicator=false;
 		leftIndicator.SetActive(true);
 		RightIndicator.SetActive(true);
 		Invoke("Stopindicatoroff",0.35f);

@@ -72,6 +72,8 @@ public class DashboardTests
 		Play.Showing ("LeftLight", "RightLight");
 		Play.Run ("wait 0.4");
 		Play.Hidden ("LeftLight", "RightLight");
+		Play.Run ("click Bus leftindicatoron");
+		Play.Showing ("LeftLight");
 
 		Play.Run ("click Bus hornButtonDown");
 		Assert.True (Play.Get<AudioSource> ("HornSound").enabled);
