@@ -141,9 +141,12 @@ public static class Scenes
 		Make ("LeftIndi", dashboard);
 		Make ("RightIndi", dashboard);
 		Make ("SpotLight", dashboard);
-		GameObject bump = Make ("Bump");
-		bump.AddComponent<Collider> ();
-		bump.AddComponent<CashDeductionScript> ().cashText = Make<Text> ("Cash");
+		Text cash = Make<Text> ("Cash");
+		foreach (string name in new[] { "Bump", "Bump2" }) {
+			GameObject bump = Make (name);
+			bump.AddComponent<Collider> ();
+			bump.AddComponent<CashDeductionScript> ().cashText = cash;
+		}
 		Make ("CashPopUp");
 		ObjectiveDialogScript objective = Make<ObjectiveDialogScript> ("ObjectiveDialog");
 		objective.ObjectiveDialog = objective.gameObject;

@@ -45,6 +45,8 @@ public class CashDeductionScript : MonoBehaviour {
             popUp.SetActive(true);
             
                         
+            // Read again, as the other bumps change the stored cash too.
+            newCash = PlayerPrefs.GetInt("UserCash");
             // For example, 150 becomes 50 and 60 becomes 0.
             if (newCash >= 100 )
             {                

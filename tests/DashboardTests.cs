@@ -14,6 +14,8 @@ public class DashboardTests
 		Play.Showing ("CashPopUp");
 		Play.Run ("wait 1.5");
 		Play.Hidden ("CashPopUp");
+		Play.Run ("hit Bump2 Bus");
+		Assert.Equal (50, PlayerPrefs.GetInt ("UserCash"));
 	}
 
 	[Fact]
