@@ -14,7 +14,8 @@ public class FinalPositionScript : MonoBehaviour {
     public GameObject ParkingCamera;
     public GameObject[] Buses;
     /// <summary>
-    /// This is static, so every spot shares it, and each spot's Start resets it to 0.
+    /// This is static, so every spot shares it. Each spot's Start resets it to 0, and so does the
+    /// spot that has used it.
     /// </summary>
     public static int PassengerCount;
     private bool isPassengerIsInTheBus;
@@ -53,7 +54,7 @@ public class FinalPositionScript : MonoBehaviour {
 
         //as passenger one is in the bus , the bus will be ready to move
         //now time to drive it ...
-        if (PassengerCount == 1 && !isPassengerIsInTheBus)
+        if (PassengerCount == 1 && !isPassengerIsInTheBus && isReadyTostartParking)
         {
             DriveBusAgain();
         }
@@ -64,6 +65,7 @@ public class FinalPositionScript : MonoBehaviour {
     {        
         // Set first so Update does not run this again on the following frame.
         isPassengerIsInTheBus = true;
+        PassengerCount = 0;
       
         //get the mode to check next position
         int mode = PlayerPrefs.GetInt("ModeSelection");

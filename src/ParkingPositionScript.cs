@@ -39,9 +39,9 @@ public class ParkingPositionScript : MonoBehaviour
 		if (isInParkingPosition && !isReadyTostartParking) {
 			ActivateParking ();
 		}
-		// Only one arrival is needed to resume. The spot then destroys itself, so later arrivals
-		// no longer matter here.
-		if(PassengerCount==1 && !isPassengerIsInTheBus)
+		// Only one arrival at the spot the bus parked in is needed to resume. The spot then
+		// destroys itself, so later arrivals no longer matter here.
+		if(PassengerCount==1 && !isPassengerIsInTheBus && isReadyTostartParking)
 		{
 			DriveBusAgain();
 		}
@@ -74,8 +74,7 @@ public class ParkingPositionScript : MonoBehaviour
 			// The taxi is snapped to the spot's X and Z and keeps its own height. Making it
 			// kinematic stops physics from moving it.
 			bus.transform.position = new Vector3 (this.transform.position.x, bus.transform.position.y, this.transform.position.z);
-			// rotation.x and rotation.z are quaternion components, not angles in degrees.
-			bus.transform.localEulerAngles = new Vector3 (this.transform.rotation.x, 0, this.transform.rotation.z);
+			bus.transform.localEulerAngles = new Vector3 (this.transform.eulerAngles.x, 0, this.transform.eulerAngles.z);
 			bus.GetComponent<Rigidbody> ().isKinematic = true;
 		}
 		

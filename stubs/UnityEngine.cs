@@ -195,7 +195,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Transform> children = new List<Transform> ();
 		public Vector3 position;
-		public Vector3 localEulerAngles;
+		public Vector3 localEulerAngles, eulerAngles;
 		public Quaternion rotation = Quaternion.identity;
 		public Transform parent { get; private set; }
 		public int childCount { get { return children.Count; } }
