@@ -166,7 +166,7 @@ public class FinalPositionScript : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag.Equals("Player") && isfinal)
+        if (other.tag.Equals("Player") && isfinal)
         {
             Debug.Log("final");
             isInParkingPosition = true;
@@ -176,7 +176,7 @@ public class FinalPositionScript : MonoBehaviour {
     void OnTriggerExit(Collider other)
     {
 
-        if (other.GetComponent<Collider>().tag.Equals("Player"))
+        if (other.tag.Equals("Player"))
         {
             isInParkingPosition = false;        
         }

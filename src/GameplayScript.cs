@@ -38,7 +38,7 @@ public class GameplayScript : MonoBehaviour
 
 		// The loaded prefab must exist before Find looks up "Speed" and "Meter", which is why this
 		// sits in Awake.
-		GameObject Scripts=Instantiate(Resources.Load("Taxi Game")) as GameObject;
+		Instantiate(Resources.Load("Taxi Game"));
 		busSpeedText = GameObject.Find ("Speed").GetComponent<Text>();
 		Matrics = GameObject.Find ("Meter").GetComponent<Image>();
 

@@ -16,8 +16,8 @@ public class LeftIndicator : MonoBehaviour {
 
 	void Awake ()
 	{
-		leftIndicator=GameObject.Find("LeftLight")as GameObject;	// fetch left indicator
-		RightIndicator=GameObject.Find("RightLight")as GameObject; // fetch right indicator
+		leftIndicator=GameObject.Find("LeftLight");	// fetch left indicator
+		RightIndicator=GameObject.Find("RightLight"); // fetch right indicator
 		horn=GameObject.Find("HornSound").GetComponent<AudioSource>();	//Horn sound of  taxi
 	}
 

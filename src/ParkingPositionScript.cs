@@ -105,7 +105,7 @@ public class ParkingPositionScript : MonoBehaviour
 	void OnTriggerEnter (Collider other)
 	{
 		// isparking turns false once parking starts, so re-entering the spot does nothing.
-		if (other.GetComponent<Collider>().tag.Equals ("Player") && isparking) {
+		if (other.tag.Equals ("Player") && isparking) {
 			isInParkingPosition = true;
 			
 			int LevelSelection=PlayerPrefs.GetInt("ModeSelection");
@@ -126,7 +126,7 @@ public class ParkingPositionScript : MonoBehaviour
 	
 	void OnTriggerExit (Collider other)
 	{
-		if (other.GetComponent<Collider>().tag.Equals ("Player")) {
+		if (other.tag.Equals ("Player")) {
 			isInParkingPosition = false;
 		}
 	}

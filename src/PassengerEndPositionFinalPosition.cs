@@ -12,7 +12,7 @@ public class PassengerEndPositionFinalPosition : MonoBehaviour
 	/// </summary>
 	void OnTriggerEnter(Collider other)
     {
-		if (other.GetComponent<Collider>().tag.Equals ("passengers")) {
+		if (other.tag.Equals ("passengers")) {
 			FinalPositionScript.PassengerCount++;
 			other.gameObject.SetActive (false);
 		}
