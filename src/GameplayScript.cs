@@ -58,10 +58,10 @@ public class GameplayScript : MonoBehaviour
 		HideGameButtons ();
         
 		//Set Time //
-		int LevelSelection=PlayerPrefs.GetInt("ModeSelection");
+		int mode=PlayerPrefs.GetInt("ModeSelection");
 		// Free mode runs the countdown and opens every parking spot. Career mode holds the timer
 		// until the passengers are out and opens only spot 0.
-		if(LevelSelection==0){	//Free mode
+		if(mode==0){	//Free mode
 			istimestart=true;
 			FindObjectOfType<GameplayScript>().Timebar.SetActive(true);
 
@@ -195,11 +195,11 @@ public class GameplayScript : MonoBehaviour
 	public void ShowGameComplete ()
 	{
 		//Showing money on the basis of current level
-		int LevelSelection = PlayerPrefs.GetInt ("ModeSelection");
+		int mode = PlayerPrefs.GetInt ("ModeSelection");
 		// Progress keys carry the mode number as a suffix, so free and career progress are kept
 		// apart, e.g. "totalLevels1".
-		int totaLevels = PlayerPrefs.GetInt ("totalLevels" + LevelSelection, 1);
-		int currentLevel = PlayerPrefs.GetInt ("CurrentLevel" + LevelSelection, 1);
+		int totalLevels = PlayerPrefs.GetInt ("totalLevels" + mode, 1);
+		int currentLevel = PlayerPrefs.GetInt ("CurrentLevel" + mode, 1);
 		int UserCashTotal = PlayerPrefs.GetInt ("UserCash");
 
 		// The reward grows with the level, e.g. level 4 pays 4000. Replaying a level pays again.
@@ -209,9 +209,9 @@ public class GameplayScript : MonoBehaviour
 		RewardText.text = (1000 * currentLevel).ToString ();
 		// A level is unlocked only when the highest unlocked level is cleared; clearing an earlier
 		// one unlocks nothing.
-		if (currentLevel == totaLevels) {
-			totaLevels = totaLevels + 1;
-			PlayerPrefs.SetInt ("totalLevels" + LevelSelection, totaLevels);
+		if (currentLevel == totalLevels) {
+			totalLevels = totalLevels + 1;
+			PlayerPrefs.SetInt ("totalLevels" + mode, totalLevels);
 		}
 
 		// This requires a FinalPositionScript in the scene, or the lookup throws.

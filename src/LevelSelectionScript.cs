@@ -12,12 +12,12 @@ public class LevelSelectionScript : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-        int GameSelectionPlayerPrefs=PlayerPrefs.GetInt ("ModeSelection");
+        int mode=PlayerPrefs.GetInt ("ModeSelection");
 		Time.timeScale = 1;
         // The scene is assumed to have exactly ten children under "Locks"; fewer makes GetChild
         // throw.
         locks = new GameObject[10];
-		int totalLevels=PlayerPrefs.GetInt("totalLevels"+GameSelectionPlayerPrefs,1);
+		int totalLevels=PlayerPrefs.GetInt("totalLevels"+mode,1);
         selectedLevel = totalLevels-1;
 
         //Save the current level
@@ -45,13 +45,13 @@ public class LevelSelectionScript : MonoBehaviour
     public void LevelButtonClicked(int level)
     {
 		GameObject.Find("buttonclick").GetComponent<AudioSource>().Play();
-        int LevelSelection = PlayerPrefs.GetInt("ModeSelection");
+        int mode = PlayerPrefs.GetInt("ModeSelection");
         
         // Buttons pass a zero-based index, so button 0 stores level 1.
-        PlayerPrefs.SetInt ("CurrentLevel"+LevelSelection, level + 1);
+        PlayerPrefs.SetInt ("CurrentLevel"+mode, level + 1);
 
         GameObject.Find("Loading").GetComponent<Image>().enabled = true;
-        int CurrentLevelPrefs=PlayerPrefs.GetInt("CurrentLevel"+LevelSelection);
+        int CurrentLevelPrefs=PlayerPrefs.GetInt("CurrentLevel"+mode);
         // The scene is the clicked level, read back from the mode's key stored above.
         Application.LoadLevel("Level" + CurrentLevelPrefs);
         GameObject.Find("Loading").GetComponent<Image>().enabled = true;

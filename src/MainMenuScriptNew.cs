@@ -23,13 +23,13 @@ public class MainMenuScriptNew : MonoBehaviour
         ExitDialog.SetActive(false);
 		// This counts menu openings from 1. The prompt shows on every third opening (3, 6, 9...)
 		// until the user has rated.
-		int TimesRighAppOpen = PlayerPrefs.GetInt("ShowRateDialog",1);
+		int TimesAppOpened = PlayerPrefs.GetInt("ShowRateDialog",1);
 		int Alreadyrated=PlayerPrefs.GetInt("AlreadyRated");
-		if(Alreadyrated==0 && ((TimesRighAppOpen%3) == 0)){
+		if(Alreadyrated==0 && ((TimesAppOpened%3) == 0)){
         ShowRateDialog();
 		}
-		TimesRighAppOpen++;
-		PlayerPrefs.SetInt("ShowRateDialog",TimesRighAppOpen);
+		TimesAppOpened++;
+		PlayerPrefs.SetInt("ShowRateDialog",TimesAppOpened);
     }
 
     public void FreeMode(){

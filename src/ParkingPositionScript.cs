@@ -108,9 +108,9 @@ public class ParkingPositionScript : MonoBehaviour
 		if (other.tag.Equals ("Player") && isparking) {
 			isInParkingPosition = true;
 			
-			int LevelSelection=PlayerPrefs.GetInt("ModeSelection");
-			print(LevelSelection);
-			if(LevelSelection==0){		// in case of free mode directly switch off parking
+			int mode=PlayerPrefs.GetInt("ModeSelection");
+			print(mode);
+			if(mode==0){		// in case of free mode directly switch off parking
 
 				for(int i=0;i<FindObjectOfType<GameplayScript>().parkingPosParent.transform.childCount;i++){
 					FindObjectOfType<GameplayScript>().parkingPosParent.transform.GetChild(i).gameObject.SetActive(false);
